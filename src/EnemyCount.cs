@@ -59,5 +59,7 @@ public class EnemyCount : MonoBehaviour
 	public void EnemyKill()
 	{
 	      KilledEnemies ++;	
+	      if(KilledEnemies == TotalEnemies)
+			StartCoroutine(wait());
 	}
 }
