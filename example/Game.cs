@@ -220,6 +220,7 @@ public static class Game
         Label("InfoPopUp", "Shoot the dinosaurs, spare the other animals", canvas).AddComponent<InfoPopUp>();
 
         var spawn = Obj("SpawnPoint", null).transform;
+        spawn.position = new Vector3(5, 0, -5);
         var manager = Obj("PlayerManager", null).AddComponent<PlayerManager>();
         manager.data = weapons;
         manager.playerSpawnPos = spawn;
@@ -254,6 +255,7 @@ public static class Game
         var rain = Obj("Rain", null).AddComponent<RainEffect>();
         rain.rainPrefab = Label("RainDrops", "Rain", rain.transform, false);
         var arrow = Obj("Arrow", null).AddComponent<LookAt>();
+        arrow.transform.position = new Vector3(0, 2, 0);
         arrow.Destination = vehicle.transform;
     }
 
