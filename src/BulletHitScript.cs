@@ -44,10 +44,11 @@ public class BulletHitScript : MonoBehaviour
 		GameObject.Find("Canvas").GetComponent<PlayerHealth>().healthdec();
 	}	
 	  
-	  // This script only ever sets isAttack. Once the player comes within AttackDist, the dinosaur
-	  // keeps attacking.
+	  // The dinosaur attacks while the player is within AttackDist, and stops once the player gets away.
 	  if(PlayerDistance <= AttackDist)
 		isAttack = true;
+	  else
+		isAttack = false;
 		
 		
 		if(isRun)
@@ -62,6 +63,8 @@ public class BulletHitScript : MonoBehaviour
 			 gameObject.GetComponent<Animation>().Play(Attack.name);
 			 a=1;
 		}
+		else
+			a=0;
 		
 		// Run speed follows EnemyCount.sp: 0 keeps 5, then 10, 15, 20 and 25 units per second as
 		// kills rise.

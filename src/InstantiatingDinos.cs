@@ -18,7 +18,7 @@ public class InstantiatingDinos : MonoBehaviour
         if(Time.time > temptime + delay)
 		{
 			temptime = Time.time;
-			Instantiate(dino[Random.Range(0,3)], transform.position, Random.rotation);
+			Instantiate(dino[Random.Range(0,dino.Length)], transform.position, Random.rotation);
 		}
     }
 }

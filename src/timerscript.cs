@@ -25,9 +25,10 @@ public class timerscript : MonoBehaviour {
 
 		} else {
 			
-			// Keeps running every frame once time reaches zero, so LevelFail is called repeatedly.
+			// At zero the level fails once and the countdown stops.
 			GameObject.Find("Canvas").GetComponent<GameStates>().LevelFail();
 			timetext.text = "00:00";
+			enabled = false;
 		}
 		
 	}

@@ -309,6 +309,14 @@ public class GameTests
         Assert.True(left < 100 && (100 - left) % 3 == 0);
         Do("wait 1.1");
         Assert.Equal(left - 3, health.health);
+        var player = Get<BulletHitScript>("Dino2").Player;
+        var reach = player.position;
+        player.position = reach + new Vector3(0, 0, -20);
+        Do("wait 0.02");
+        int away = health.health;
+        Do("wait 5");
+        Assert.Equal(away, health.health);
+        player.position = reach;
         Assert.False(Shown("LevelFailPanel"));
         Do("wait 36");
         Assert.True(Shown("LevelFailPanel"));
@@ -380,6 +388,11 @@ public class GameTests
         Do("Resume", "wait 15.1");
         Assert.Equal(7, Object.FindObjectsOfType<DinoHealth>().Length);
         Assert.Equal(3, Object.FindObjectsOfType<HealthScript>().Length);
+        var spawner = Object.FindObjectOfType<InstantiatingDinos>();
+        spawner.dino[3] = new GameObject("Fourth");
+        spawner.delay = 0;
+        Do("wait 1");
+        Assert.True(Shown("Fourth(Clone)"));
     }
 
     [Fact]
