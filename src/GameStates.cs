@@ -21,8 +21,8 @@ public class GameStates : MonoBehaviour
 	public GameObject Rain1;
 	public GameObject Rain2;
 	
-	int counter1;
-	int counter2;
+	int completeCounter;
+	int failCounter;
 	
 	
     // Start is called before the first frame update
@@ -50,19 +50,19 @@ public class GameStates : MonoBehaviour
     }
 
     /// <summary>
-    /// counter2 makes this run once. PlayerHealth calls it every frame while health is at or below
+    /// failCounter makes this run once. PlayerHealth calls it every frame while health is at or below
     /// zero.
     /// </summary>
     public void LevelFail()
     {
-      if(counter2==0)
+      if(failCounter==0)
 	  {
 	    Handheld.Vibrate();
 		LevelFailPanel.SetActive(true);
         player.SetActive(false);
       Time.timeScale = 0; 
 	  }
-	  counter2=1;
+	  failCounter=1;
     }
 	
 	/// <summary>
@@ -76,8 +76,8 @@ public class GameStates : MonoBehaviour
 		Destroy(player.GetComponent<FPSInputController>());
 		LevelCompPanel.SetActive(true);
 		Time.timeScale = 0; 	
-		// counter1 keeps the vibration and progress save to a single run.
-		if(counter1==0)
+		// completeCounter keeps the vibration and progress save to a single run.
+		if(completeCounter==0)
 		{
 	    Handheld.Vibrate();
 		  if(Application.loadedLevelName!= "Level10")
@@ -89,7 +89,7 @@ public class GameStates : MonoBehaviour
 		     PlayerPrefs.SetInt("opl",Application.loadedLevel);
 		   }
          }  	
-		  counter1=1;
+		  completeCounter=1;
 		}
 	}
 	

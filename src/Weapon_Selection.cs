@@ -14,7 +14,7 @@ public class Weapon_Selection : MonoBehaviour
     public GameObject buyButton,nextButton,priceObject;
     public GameObject[] weaponsProperties;
     int currentIndex = 0;
-    GameObject temp;
+    GameObject weaponModel;
     // Start is called before the first frame update
     void Start()
     {
@@ -86,16 +86,16 @@ public class Weapon_Selection : MonoBehaviour
             priceObject.SetActive(true);
         }
         // Only one preview model exists at a time.
-        if (temp != null)
+        if (weaponModel != null)
         {
-            Destroy(temp);
+            Destroy(weaponModel);
         }
 
         // Save Data
 
         PlayerPrefs.SetInt("CurrentPlayer", currentIndex);
 
-        temp =  Instantiate(allWeapons.GetWeaponModel(currentIndex)) as GameObject;
+        weaponModel =  Instantiate(allWeapons.GetWeaponModel(currentIndex)) as GameObject;
 
         weaponsProperties[currentIndex].SetActive(true);
         totalCoins.text = PlayerPrefs.GetInt("Score").ToString();
