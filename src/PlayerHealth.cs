@@ -14,7 +14,7 @@ public class PlayerHealth : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		    heathslider.GetComponent<Slider>().value = health;
+		    heathslider.value = health;
 		// LevelFail is called every frame at zero, and GameStates ignores the repeats.
 		if(health <= 0)
 		{

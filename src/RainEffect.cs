@@ -11,10 +11,7 @@ public class RainEffect : MonoBehaviour
    /// </summary>
    void OnEnable()
     {
-        var currentScene = SceneManager.GetActiveScene();
-        string sceneName = currentScene.name.ToString();
-
-        if (sceneName =="GamePlayRainy")
+        if (SceneManager.GetActiveScene().name =="GamePlayRainy")
            rainPrefab.SetActive(true);
         
     }
