@@ -45,10 +45,7 @@ public class BulletHitScript : MonoBehaviour
 	}	
 	  
 	  // The dinosaur attacks while the player is within AttackDist, and stops once the player gets away.
-	  if(PlayerDistance <= AttackDist)
-		isAttack = true;
-	  else
-		isAttack = false;
+	  isAttack = PlayerDistance <= AttackDist;
 		
 		
 		if(isRun)
